@@ -12,6 +12,8 @@ namespace UnityEngine
 	public static class Host
 	{
 		public const float FrameTime = 1f / 60f;
+		/// <summary>What adding up frame times in floats may leave over.</summary>
+		internal const float Epsilon = 1e-4f;
 		/// <summary>Builds each scene, by build index.</summary>
 		public static readonly List<Action> Scenes = new List<Action>();
 		/// <summary>Where the pointer is, in screen units (which are world units).</summary>
@@ -50,7 +52,8 @@ namespace UnityEngine
 			Pointer = Vector3.zero;
 		}
 
-		/// <summary>Destroys every object not kept by DontDestroyOnLoad and builds the scene.</summary>
+		/// <summary>Destroys every object not kept by DontDestroyOnLoad, builds the scene and starts its
+		/// scripts, as Unity does before the scene's first frame.</summary>
 		public static void LoadScene(int index)
 		{
 			Print("scene " + index);
@@ -59,25 +62,24 @@ namespace UnityEngine
 			objects.RemoveAll(g => g.destroyed);
 			Scenes[index]();
 			Flush();
+			StartNew();
 		}
 
-		public static void Frame()
+		/// <summary>Runs one frame; input (taps, drags) comes after the Starts and before the Updates, as in Unity.</summary>
+		public static void Frame(Action input = null)
 		{
 			frame++;
 			Time.deltaTime = FrameTime * Time.timeScale;
-			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-			foreach (GameObject g in objects.ToArray())
-				if (Live(g)) scripts.AddRange(g.GetComponents<MonoBehaviour>());
-			foreach (MonoBehaviour b in scripts)
-				if (b && b.enabled && b.gameObject.activeInHierarchy && !b.started) { b.started = true; Send(b, "Start", null); }
-			foreach (MonoBehaviour b in scripts)
+			StartNew();
+			if (input != null) Run(input);
+			foreach (MonoBehaviour b in StartNew())
 				if (b && b.enabled && b.started && b.gameObject.activeInHierarchy) Send(b, "Update", null);
 			foreach (Pending p in invokes.ToArray())
 			{
 				if (!p.owner) { invokes.Remove(p); continue; }
 				if (p.frame == frame) continue;
 				p.left -= Time.deltaTime;
-				if (p.left > 0) continue;
+				if (p.left > Epsilon) continue;
 				invokes.Remove(p);
 				Send(p.owner, p.method, null);
 			}
@@ -87,7 +89,7 @@ namespace UnityEngine
 				if (!p.owner || !p.owner.gameObject.activeInHierarchy) continue;
 				if (p.frame == frame) { routines.Add(p); continue; }
 				p.left -= Time.deltaTime;
-				if (p.left > 0) routines.Add(p);
+				if (p.left > Epsilon) routines.Add(p);
 				else Step(p);
 			}
 			Triggers();
@@ -98,6 +100,17 @@ namespace UnityEngine
 				nextScene = -1;
 				LoadScene(index);
 			}
+		}
+
+		/// <summary>Runs Start on the scripts that have not had it; returns the live scripts.</summary>
+		static List<MonoBehaviour> StartNew()
+		{
+			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+			foreach (GameObject g in objects.ToArray())
+				if (Live(g)) scripts.AddRange(g.GetComponents<MonoBehaviour>());
+			foreach (MonoBehaviour b in scripts)
+				if (b && b.enabled && b.gameObject.activeInHierarchy && !b.started) { b.started = true; Send(b, "Start", null); }
+			return scripts;
 		}
 
 		/// <summary>Sends a message to every script of the object; tells whether one took it.</summary>

@@ -93,8 +93,9 @@ public class iTween : MonoBehaviour
 			Begin();
 		}
 		elapsed += Time.deltaTime;
-		Apply(time <= 0 ? 1f : Ease(ease, Math.Min(1f, elapsed / time)));
-		if (elapsed < time) return;
+		bool ended = elapsed >= time - Host.Epsilon;
+		Apply(ended ? 1f : Ease(ease, elapsed / time));
+		if (!ended) return;
 		if (loop == LoopType.none)
 		{
 			Halt();

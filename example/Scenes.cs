@@ -205,20 +205,20 @@ public static class Scenes
 		root.AddComponent<Breadmaking>();
 		Bowl(root, 0.3f, -1.6f, typeof(CollisionScript));
 		Mixing(root, 0.3f, -1.6f, 1, pastry ? 8 : 6);
-		Item(root, 1, 11, 1, "Items");
-		Item(root, 2, 11, 2.5f, "Items");
-		Item(root, 3, 11, 4, "Items");
+		Item(root, 1, 10, 1, "Items");
+		Item(root, 2, 10, 2.5f, "Items");
+		Item(root, 3, 10, 4, "Items");
 		Item(root, 4, -3.6f, -1.5f, "oil");
 		if (pastry)
 		{
-			Item(root, 5, 11, -1.6f, "oil");
-			for (int i = 6; i <= 8; i++) Item(root, i, 13, i * 1.5f - 8, "Items");
+			Item(root, 5, 10, -1.6f, "oil");
+			for (int i = 6; i <= 8; i++) Item(root, i, 12, i * 1.5f - 8, "Items");
 			Egg(root, "omlet1", 0.3f);
 		}
 		else
 		{
 			Item(root, 5, -3.6f, 0.3f, "oil");
-			Jug(root, 6, 13, 1);
+			Jug(root, 6, 12, 1);
 		}
 		Tray(root, typeof(CollisionScript), !pastry);
 		Picture(root, "breakArrow1", 0.3f, 0.2f, typeof(ArrowEffect));
@@ -232,16 +232,16 @@ public static class Scenes
 		GameObject root = Make(null, name, 0, 0);
 		root.SetActive(false);
 		Make(root, "PieMaking", 0, 0, typeof(PieMaking));
-		Bowl(root, -1.2f, -1.6f, typeof(PieCol));
-		Mixing(root, -1.2f, -1.6f, 3, donut ? 6 : 3);
-		GameObject cheese = Item(root, 1, 11, 1, "pie");
+		Bowl(root, -1.5f, -1.6f, typeof(PieCol));
+		Mixing(root, -1.5f, -1.6f, 3, donut ? 6 : 3);
+		GameObject cheese = Item(root, 1, 10, 1, "pie");
 		for (int i = 1; i <= 4; i++) Picture(cheese, "cheese sprite " + i, i * 0.2f - 0.5f, 0);
-		Item(root, 2, 11, 2.5f, "pie");
-		Item(root, 3, 11, 4, "pie");
-		for (int i = 4; donut && i <= 6; i++) Item(root, i, 13, i * 1.5f - 5, "pie");
+		Item(root, 2, 10, 2.5f, "pie");
+		Item(root, 3, 10, 4, "pie");
+		for (int i = 4; donut && i <= 6; i++) Item(root, i, 12, i * 1.5f - 5, "pie");
 		Egg(root, "pieomlet1", -1);
 		Tray(root, typeof(PieCol), true);
-		Picture(root, "piearrow1", -1.2f, 0.2f, typeof(ArrowEffect));
+		Picture(root, "piearrow1", -1.5f, 0.2f, typeof(ArrowEffect));
 		Picture(root, "breakArrow2", 3, -0.6f, typeof(DownArrowEffect));
 		return root;
 	}
@@ -254,8 +254,8 @@ public static class Scenes
 		Picture(root, "Arrow", 3.46f, -1.2f);
 		Bowl(root, -1.6f, -1.4f, typeof(PizzaCol));
 		Mixing(root, -1.6f, -1.4f, 1, 6);
-		for (int i = 1; i <= 5; i++) Item(root, i, 11 + (i - 1) / 3 * 2, (i - 1) % 3 * 1.5f + 1, "Items");
-		Jug(root, 6, 13, 4);
+		for (int i = 1; i <= 5; i++) Item(root, i, 10 + (i - 1) / 3 * 2, (i - 1) % 3 * 1.5f + 1, "Items");
+		Jug(root, 6, 12, 4);
 		Solid(Picture(root, "ladle", 11, -5.5f), 1.4f, 0.6f);
 		GameObject pinBase = Solid(Picture(root, "rolling pin base", 13, -1.8f, typeof(PizzaCol)), 2.6f, 1.2f);
 		Shrunk(Picture(pinBase, "dough 1", 0, 0));

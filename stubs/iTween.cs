@@ -134,7 +134,7 @@ public class iTween : MonoBehaviour
 		double u = t;
 		switch (type)
 		{
-			case EaseType.spring: return (float)(1 - Math.Cos(4.5 * Math.PI * u) * Math.Exp(-6 * u) * (1 - u));
+			case EaseType.spring: return (float)(1 - Math.Cos(4.5 * Math.PI * u) * Math.Exp(-9 * u) * (1 - u));
 			case EaseType.easeOutBounce: return Bounce(u);
 			case EaseType.easeInOutBounce: return (float)(u < 0.5 ? (1 - Bounce(1 - 2 * u)) / 2 : (1 + Bounce(2 * u - 1)) / 2);
 			case EaseType.easeInOutQuart: return (float)(u < 0.5 ? 8 * Math.Pow(u, 4) : 1 - Math.Pow(2 - 2 * u, 4) / 2);

@@ -274,8 +274,8 @@ public static class Scenes
 		GameObject root = Make(null, "stovescene", 0, 0);
 		root.SetActive(false);
 		StoveScript stove = root.AddComponent<StoveScript>();
-		stove.finalsprites = new[] { new Sprite("bread mixture"), new Sprite("pastry mixture") };
-		stove.bakesprites = new[] { new Sprite("baked bread"), new Sprite("baked pastry") };
+		stove.finalsprites = new[] { new Sprite("breadmixture"), new Sprite("pastrymixture") };
+		stove.bakesprites = new[] { new Sprite("bakedbread"), new Sprite("bakedpastry") };
 		stove.finaltray1 = Tapped(Make(root, "finaltray1", 0.03f, -2.07f), root, "baking");
 		Picture(stove.finaltray1, "mixture in tray", 0, 0);
 		Hidden(Picture(stove.finaltray1, "finalbake", 0, 0));

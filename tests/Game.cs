@@ -79,6 +79,13 @@ static class Moves
 	public static readonly string[] Bread = Join(Game.Select(1), Items(1, 6), Work("ladle", "bowl", "1.5,-1.6"),
 		new[] { "drag bowl tray", "wait 7", "drag bottleoil tray", "wait 7" });
 
+	/// <summary>Pie (3) or donut (4) up to the next arrow: cheese, egg, pours, ladle, bowl and oil.</summary>
+	public static string[] Pie(int recipe)
+	{
+		return Join(Game.Select(recipe), Items(1, 1, 6), Items(2, 2, 4), Items(3, recipe == 4 ? 6 : 3), Work("ladle", "bowl", "-0.2,-1.6"),
+			new[] { "drag bowl tray", "wait 7", "drag bottleoil tray", "wait 7" });
+	}
+
 	public static string[] Oven(int tray)
 	{
 		return new[] { "click nextarrow", "wait 1", "click finaltray" + tray, "wait 9", "click nextarrow1", "wait 0.5" };

@@ -54,7 +54,6 @@ namespace UnityEngine
 				if (t != typeof(RectTransform)) AddComponent(t);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy
 		{

@@ -4,7 +4,7 @@ using Xunit;
 public class PizzaTests
 {
 	static readonly string[] Dough = Moves.Join(Game.Select(5), Moves.Items(1, 6),
-		new[] { "show ladle" }, Moves.Work("ladle", "bowl", "-0.3,-1.4"), new[] { "show \"rolling pin base\"", "drag bowl \"rolling pin base\"", "wait 8",
+		new[] { "show Arrow", "show ladle" }, Moves.Work("ladle", "bowl", "-0.3,-1.4"), new[] { "show \"rolling pin base\"", "drag bowl \"rolling pin base\"", "wait 8",
 		"show \"dough 1\"", "show \"rolling pin\"" }, Moves.Work("\"rolling pin\"", "\"rolling pin base\"", "3,-1.8"),
 		new[] { "show \"rolling pin\"", "show saucebottle", "drag saucebottle \"rolling pin base\"", "wait 7", "show pansauce", "show cheese",
 		"click cheese", "wait 2", "show minichese1", "show nextarrow" });
@@ -16,8 +16,8 @@ public class PizzaTests
 		foreach (string line in new[] { "particles foodpar1 play", "particles foodpar4 play", "sound saltsound", "sound watersound", "particles mixpar play",
 			"particles saucepar play", "sound tasksound" })
 			Assert.Contains(line, lines);
-		var ladle = Game.Shown(lines, "ladle");
-		Assert.Equal("3.06,-2.42", ladle[0]["position"]);
+		Assert.Equal("0.00", Game.Shown(lines, "Arrow")[0]["alpha"]);
+		Assert.Equal("3.06,-2.42", Game.Shown(lines, "ladle")[0]["position"]);
 		Assert.Equal("4.18,-1.80", Game.Shown(lines, "rolling pin base")[0]["position"]);
 		Assert.Equal("1.00,1.00", Game.Shown(lines, "dough 1")[0]["scale"]);
 		var pin = Game.Shown(lines, "rolling pin");

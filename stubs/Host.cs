@@ -70,8 +70,11 @@ namespace UnityEngine
 		{
 			frame++;
 			Time.deltaTime = FrameTime * Time.timeScale;
-			StartNew();
-			if (input != null) Run(input);
+			if (input != null)
+			{
+				StartNew();
+				Run(input);
+			}
 			foreach (MonoBehaviour b in StartNew())
 				if (b && b.enabled && b.started && b.gameObject.activeInHierarchy) Send(b, "Update", null);
 			foreach (Pending p in invokes.ToArray())

@@ -70,11 +70,8 @@ namespace UnityEngine
 		{
 			frame++;
 			Time.deltaTime = FrameTime * Time.timeScale;
-			if (input != null)
-			{
-				StartNew();
-				Run(input);
-			}
+			StartNew();
+			if (input != null) Run(input);
 			foreach (MonoBehaviour b in StartNew())
 				if (b && b.enabled && b.started && b.gameObject.activeInHierarchy) Send(b, "Update", null);
 			foreach (Pending p in invokes.ToArray())

@@ -72,6 +72,7 @@ namespace UnityEngine
 			Time.deltaTime = FrameTime * Time.timeScale;
 			StartNew();
 			if (input != null) Run(input);
+			// A second pass starts what the Starts and the input added (an iTween, say), so it runs this frame.
 			foreach (MonoBehaviour b in StartNew())
 				if (b && b.enabled && b.started && b.gameObject.activeInHierarchy) Send(b, "Update", null);
 			foreach (Pending p in invokes.ToArray())

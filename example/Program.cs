@@ -9,6 +9,8 @@ using UnityEngine.UI;
 public static class Program
 {
 	const int DragFrames = 30;
+	/// <summary>Half the width and height of what the game's camera shows: orthographic size 5, 16:9.</summary>
+	const float ScreenX = 8.89f, ScreenY = 5f;
 
 	public static void Main()
 	{
@@ -53,6 +55,15 @@ public static class Program
 		return found;
 	}
 
+	/// <summary>A tap reaches a world object only where it is on screen; UI elements under the Canvas are not checked.</summary>
+	static bool OnScreen(GameObject target, string name)
+	{
+		Vector3 at = target.transform.position;
+		if (target.transform is RectTransform || (Math.Abs(at.x) <= ScreenX && Math.Abs(at.y) <= ScreenY)) return true;
+		Console.WriteLine("off screen " + name);
+		return false;
+	}
+
 	/// <summary>Mouse messages go only to objects with a collider.</summary>
 	static void Mouse(GameObject target, string message)
 	{
@@ -71,6 +82,7 @@ public static class Program
 				if (button.enabled) button.onClick.Invoke();
 				return;
 			}
+			if (!OnScreen(target, name)) return;
 			Host.Pointer = target.transform.position;
 			Mouse(target, "OnMouseDown");
 			Mouse(target, "OnMouseUpAsButton");
@@ -86,6 +98,7 @@ public static class Program
 		Host.Frame(() =>
 		{
 			target = Active(name);
+			if (target != null && !OnScreen(target, name)) target = null;
 			if (target == null) return;
 			string[] xy = to.Split(',');
 			float x, y;

@@ -45,10 +45,11 @@ public class BreadTests
 	public void LevelCompleteButtonsLeadOn()
 	{
 		string[] done = Moves.Join(Moves.Bread, Moves.Oven(1));
-		string[] lines = Game.Play(Moves.Join(done, new[] { "show \"level complete\"", "click finalbtn1", "wait 3", "click finalbtn1", "show Menu", "show play" }));
+		string[] lines = Game.Play(Moves.Join(done, new[] { "show \"level complete\"", "wait 0.3", "click finalbtn1", "wait 3", "click finalbtn1", "show Menu", "show play" }));
 		Assert.Equal("0.00,0.00", Game.Shown(lines, "level complete")[0]["position"]);
 		Assert.Contains("ads OnGameComplete", lines);
-		// The first tap comes before the buttons have arrived and does nothing.
+		// The first tap comes while the buttons spin in on screen, before they are enabled, and does nothing.
+		Assert.DoesNotContain("off screen finalbtn1", lines);
 		Assert.Equal(3, Game.Count(lines, "scene 0"));
 		Assert.Equal("true", Game.Shown(lines, "Menu")[0]["active"]);
 		Assert.Equal("0.00,-600.00", Game.Shown(lines, "play")[0]["position"]);

@@ -3,11 +3,12 @@ using Xunit;
 
 public class PizzaTests
 {
-	static readonly string[] Dough = Moves.Join(Game.Select(5), Moves.Items(1, 6),
+	static readonly string[] Sauced = Moves.Join(Game.Select(5), Moves.Items(1, 6),
 		new[] { "show Arrow", "show ladle" }, Moves.Work("ladle", "bowl", "-0.3,-1.4"), new[] { "show \"rolling pin base\"", "drag bowl \"rolling pin base\"", "wait 8",
 		"show \"dough 1\"", "show \"rolling pin\"" }, Moves.Work("\"rolling pin\"", "\"rolling pin base\"", "3,-1.8"),
-		new[] { "show \"rolling pin\"", "show saucebottle", "drag saucebottle \"rolling pin base\"", "wait 7", "show pansauce", "show cheese",
-		"click cheese", "wait 2", "show minichese1", "show nextarrow" });
+		new[] { "show \"rolling pin\"", "show saucebottle", "drag saucebottle \"rolling pin base\"" });
+
+	static readonly string[] Dough = Moves.Join(Sauced, new[] { "wait 7", "show pansauce", "show cheese", "click cheese", "wait 2", "show minichese1", "show nextarrow" });
 
 	[Fact]
 	public void PizzaIsKneadedRolledSaucedAndCheesed()
@@ -32,9 +33,11 @@ public class PizzaTests
 	}
 
 	[Fact]
-	public void CheeseWaitsForTheSauce()
+	public void CheeseWaitsUntilItHasArrived()
 	{
-		string[] lines = Game.Play(Moves.Join(Game.Select(5), new[] { "click cheese", "show cheese", "show minichese1" }));
+		// The tap comes while the cheese flies in on screen, before its button is enabled.
+		string[] lines = Game.Play(Moves.Join(Sauced, new[] { "wait 6", "click cheese", "show cheese", "show minichese1" }));
+		Assert.DoesNotContain("off screen cheese", lines);
 		Assert.Equal("1.00", Game.Shown(lines, "cheese")[0]["alpha"]);
 		Assert.Equal("0.00", Game.Shown(lines, "minichese1")[0]["alpha"]);
 	}

@@ -28,7 +28,7 @@ public class SceneTests
 	{
 		string[] lines = Game.Play("wait 1.6", "click play", "click selbtn1", "wait 1", "click Pausebtn", "show Pause", "show L1", "wait 10",
 			"show L1", "show loading", "click continuegame", "show Pause", "wait 4", "show loading",
-			"click reply", "show loading", "show BreakMaking", "click home", "show play", "show Menu");
+			"click Pausebtn", "click reply", "show loading", "show BreakMaking", "click Pausebtn", "click home", "show play", "show Menu");
 		Assert.Equal(new[] { "0.00,0.00", "100.00,100.00" }, Game.Shown(lines, "Pause").Select(s => s["position"]));
 		var bars = Game.Shown(lines, "L1");
 		Assert.Equal(bars[0]["position"], bars[1]["position"]);

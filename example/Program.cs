@@ -93,7 +93,7 @@ public static class Program
 	/// <summary>Presses on the object, moves the pointer to the target over 30 frames and releases.</summary>
 	static void Drag(string name, string to)
 	{
-		GameObject target = null;
+		GameObject target = null, place = null;
 		Vector3 from = Vector3.zero, end = Vector3.zero;
 		Host.Frame(() =>
 		{
@@ -104,8 +104,8 @@ public static class Program
 			float x, y;
 			if (xy.Length == 2 && float.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
 				end = new Vector3(x, y);
-			else if (Active(to) != null)
-				end = GameObject.Find(to).transform.position;
+			else if ((place = Active(to)) != null)
+				end = place.transform.position;
 			else
 				target = null;
 			if (target == null) return;

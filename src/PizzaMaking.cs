@@ -158,9 +158,9 @@ public class PizzaMaking : MonoBehaviour {
 
 		else if (itemsgameobject.name == "item6")
 		{
-			// For water, both this ScaleTo's "oncomplete" and the Invoke below call parstop. The
-			// second call starts another RotateTo, objout and itemsmove.
-			iTween.ScaleTo(GameObject.Find("bowlitem"+counter), iTween.Hash("x",1f, "y",1f, "time",2.5f,"delay",0.5f, "easeType",iTween.EaseType.linear,"oncomplete", "parstop", "oncompletetarget", this.gameObject));
+			// For water, the Invoke below calls parstop, as for salt, so this ScaleTo has no
+			// "oncomplete"; both at about 3 s would run parstop twice.
+			iTween.ScaleTo(GameObject.Find("bowlitem"+counter), iTween.Hash("x",1f, "y",1f, "time",2.5f,"delay",0.5f, "easeType",iTween.EaseType.linear,"oncomplete", "", "oncompletetarget", this.gameObject));
 			GameObject.Find ("foodpar6").GetComponent<ParticleSystem> ().Play ();
 			StartCoroutine (jugwater ());
 			SoundController.getsound (GameObject.Find ("watersound"));

@@ -93,8 +93,11 @@ public class Scene2 : MonoBehaviour {
 		GameObject.Find("settingsbtn").GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f,1f);
 		GameObject.Find("Pausebtn").GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f,1f);
 
-		soundcounter = 0;
-		musiccounter = 0;
+		// A mute kept from before this load starts its toggle at 1, with the off sprite showing.
+		soundcounter = GameManager.Instance.checksound ? 1 : 0;
+		musiccounter = GameObject.Find ("bgsound").GetComponent<AudioSource>().enabled ? 0 : 1;
+		GameObject.Find ("button sound on").GetComponent<SpriteRenderer> ().sprite = soundcounter == 1 ? soundOff : soundON;
+		GameObject.Find ("button music on").GetComponent<SpriteRenderer> ().sprite = musiccounter == 1 ? musicOff : musicON;
 		// Panels are hidden by moving them off to (100,100). Other checks read a local x of 10 or
 		// less to mean a panel is on screen.
 		GameObject.Find ("settings").transform.localPosition = new Vector2 (100f, 100f);

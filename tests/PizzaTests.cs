@@ -17,6 +17,8 @@ public class PizzaTests
 		foreach (string line in new[] { "particles foodpar1 play", "particles foodpar4 play", "sound saltsound", "sound watersound", "particles mixpar play",
 			"particles saucepar play", "sound tasksound" })
 			Assert.Contains(line, lines);
+		// The water stops pouring once.
+		Assert.Equal(1, Game.Count(lines, "particles foodpar6 stop"));
 		Assert.Equal("0.00", Game.Shown(lines, "Arrow")[0]["alpha"]);
 		Assert.Equal("3.06,-2.42", Game.Shown(lines, "ladle")[0]["position"]);
 		Assert.Equal("4.18,-1.80", Game.Shown(lines, "rolling pin base")[0]["position"]);

@@ -26,12 +26,14 @@ public class SceneTests
 	[Fact]
 	public void PauseStopsTimeAndLeadsBackOrHome()
 	{
-		string[] lines = Game.Play("wait 1.6", "click play", "click selbtn1", "wait 1", "click Pausebtn", "show Pause", "show L1", "wait 10",
+		string[] lines = Game.Play("wait 1.6", "click play", "click selbtn1", "wait 1", "click Pausebtn", "show Pause", "show L1", "show bg1", "show bg2", "show bg3", "show bg4", "show bg5", "wait 10",
 			"show L1", "show loading", "click continuegame", "show Pause", "wait 4", "show loading",
 			"click Pausebtn", "click reply", "show loading", "show BreakMaking", "click Pausebtn", "click home", "show play", "show Menu");
 		Assert.Equal(new[] { "0.00,0.00", "100.00,100.00" }, Game.Shown(lines, "Pause").Select(s => s["position"]));
 		var bars = Game.Shown(lines, "L1");
 		Assert.Equal(bars[0]["position"], bars[1]["position"]);
+		// The loading screen shows one of its five backgrounds.
+		Assert.Single(Enumerable.Range(1, 5).Where(i => Game.Shown(lines, "bg" + i)[0]["active"] == "true"));
 		Assert.Equal(new[] { "true", "false", "false" }, Game.Shown(lines, "loading").Select(s => s["active"]));
 		Assert.Equal("true", Game.Shown(lines, "BreakMaking")[0]["active"]);
 		Assert.Equal(2, Game.Count(lines, "scene 1"));

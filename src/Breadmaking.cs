@@ -56,10 +56,10 @@ public class Breadmaking : MonoBehaviour
 	/// Takes the object from oncompleteparams; AddComponent runs on every call, so an object passed
 	/// twice would get a second dg and jellyeffect.
 	/// </summary>
-	private void itemdg(GameObject itemname)
+	private void itemdg(GameObject item)
 	{
-        itemname.AddComponent<dg>();
-        itemname.AddComponent<jellyeffect>();
+        item.AddComponent<dg>();
+        item.AddComponent<jellyeffect>();
 		// Random.Range with ints excludes the upper bound, so this picks randomsound1 to
 		// randomsound9.
 		SoundController.getsound (GameObject.Find ("randomsound" + Random.Range (1, 10)));

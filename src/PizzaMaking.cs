@@ -102,12 +102,12 @@ public class PizzaMaking : MonoBehaviour {
 	}
 
 	//Adding Script
-	void itemdg(GameObject itemname)
+	void itemdg(GameObject item)
 	{
 		// The same item can reach here only once, because each itemsmove call moves a new item. A
 		// second call on the same object would add duplicate components.
-		itemname.AddComponent<dg> ();
-		itemname.AddComponent<jellyeffect> ();
+		item.AddComponent<dg> ();
+		item.AddComponent<jellyeffect> ();
 		// Random.Range with ints excludes the upper bound, so this picks randomsound1 to
 		// randomsound9.
 		SoundController.getsound (GameObject.Find ("randomsound" + Random.Range (1, 10)));

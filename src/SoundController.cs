@@ -3,21 +3,21 @@ using UnityEngine;
 public class SoundController : MonoBehaviour {
 	
 	//Sound get
-	public static void getsound(GameObject soundname)
+	public static void getsound(GameObject sound)
 	{
 		// Muting only stops new sounds from starting. soundOff still stops sounds that are already
 		// playing.
 		if (!GameManager.Instance.checksound) 
 		{
-			soundname.GetComponent<AudioSource>().Play ();
+			sound.GetComponent<AudioSource>().Play ();
 		}
 
 	}
 
 	//Sound Off
-	public static void soundOff(GameObject soundname)
+	public static void soundOff(GameObject sound)
 	{
-		soundname.GetComponent<AudioSource>().Stop ();
+		sound.GetComponent<AudioSource>().Stop ();
 	}
 
 }

@@ -90,8 +90,8 @@ public class PieMaking : MonoBehaviour
     }
 
     /// <summary>
-    /// Called from outside, presumably by the drag logic when an item is dropped. The tilt angle
-    /// depends on the item, and item2 plays its effect straight away without tilting.
+    /// Called by PieCol when an item is dropped in the bowl. The tilt angle depends on the item,
+    /// and item2 plays its effect straight away without tilting.
     /// </summary>
     public void itemRot(GameObject item)
     {
@@ -255,7 +255,7 @@ public class PieMaking : MonoBehaviour
     }
 
     /// <summary>
-    /// The bowl's collider, rigidbody and PieCol are removed here, presumably so the bowl stops
+    /// The bowl's collider, rigidbody and PieCol are removed here, so the bowl stops
     /// reacting to items before it becomes draggable in bowlDg.
     /// </summary>
     void ladlemove()

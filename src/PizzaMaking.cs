@@ -15,8 +15,8 @@ public class PizzaMaking : MonoBehaviour {
 	private int counter;
 	public GameObject itemsgameobject;
 	/// <summary>
-	/// Grows by 0.031 on every water tick and is taken off the water sprite's 2.13 height. It is
-	/// never reset, so the jug can drain only once per scene load.
+	/// Grows by 0.031 on every water tick and is taken off the water sprite's 2.13 height. Only Start
+	/// sets it to 0, so the jug can drain only once per scene load.
 	/// </summary>
 	float reducesize;
 
